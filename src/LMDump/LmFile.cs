@@ -51,7 +51,7 @@ namespace LmDump
                         // Trailing whitespace and line-end leftovers are removed so length and hex
                         // checks see only record characters.
                         line = Regex.Replace(line, @"\s+$", "");  //非表示コード等削除
-                        if (line == "") { continue; }
+                        if (line == "") { lineNum++; continue; }
                         AnalyzeLine(line);
                         lineNum++;
                     }

@@ -83,9 +83,9 @@ namespace LMDump.Tests
             Assert.Throws<LmDumpNotSupportedException>(() => LmFileGenerator.Generate(WriteInput("b.bin", "neither format")));
             Assert.Throws<LmDumpGenerateException>(() => LmFileGenerator.Generate(Path.Combine(m_Dir, "missing.mot")));
 
-            string mot = WriteInput("c.mot", "S0030000FC", "S107100241427E7F67");
+            string mot = WriteInput("c.mot", "S0030000FC", "", "S107100241427E7F67");
             var badSum = Assert.Throws<LmDumpInvalidFormatException>(() => LmFileGenerator.Generate(mot));
-            Assert.StartsWith(mot + "(2)", badSum.Message);
+            Assert.StartsWith(mot + "(3)", badSum.Message);
 
             var linear = Assert.Throws<LmDumpInvalidFormatException>(() => LmFileGenerator.Generate(WriteInput("d.hex", ":020000040001F9")));
             Assert.Contains("未対応", linear.Message);
