@@ -31,11 +31,11 @@ internal class DumpData
         for (uint i = 0; i < inputData.Length; i++)
         {
             // Adding i can wrap past 0xFFFFFFFF back to low addresses.
-            uint dependentAddress = address + i;
+            uint byteAddress = address + i;
             // Rows are keyed by address rounded down to 16; e.g. 0x1237 goes to row 0x1230 at
             // index 7.
-            uint baseAddress = dependentAddress & 0xFFFFFFF0;
-            uint dependentIndexOffset = dependentAddress & 0x0F;
+            uint baseAddress = byteAddress & 0xFFFFFFF0;
+            uint indexOffset = byteAddress & 0x0F;
 
             if (m_Memory.ContainsKey(baseAddress) == false)
             {
@@ -45,7 +45,7 @@ internal class DumpData
 
             // Later writes to the same address overwrite earlier ones; bytes never written stay
             // null and form the gaps.
-            m_Memory[baseAddress][dependentIndexOffset] = inputData[i];
+            m_Memory[baseAddress][indexOffset] = inputData[i];
         }
     }
 
