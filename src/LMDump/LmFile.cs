@@ -98,7 +98,6 @@ namespace LmDump
             // For example "0A1B" gives two bytes, 0x0A and 0x1B.
             int byteLen = data.Length / 2;
             byte[] byteArray = new byte[byteLen];
-            byteArray = new byte[byteLen];
 
             for (int i = 0; i < byteLen; i++)
             {
